@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class CanEraseable : CanErase {
+	public abstract override void Finish_Fill();
+	public abstract override void Finish_Clear();
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class FullScreen : MonoBehaviour {
+	public bool EnableBanner = true;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MyAdsManager : MonoBehaviour {
+	public static void HideBanner(){
+		Admob.hideBanner ();
+	}
+}
