@@ -71,9 +71,8 @@ public class NextScreen : MonoBehaviour {
             {
                 if (showEndOnce)
                 {
-                    // Cleared before the connection check, so the first end tap never loads home:
-                    // it shows the menus if connected, otherwise does nothing. Every later tap
-                    // loads home.
+                    // The first end tap shows the menus if connected, otherwise loads home.
+                    // Every later tap loads home.
                     showEndOnce = false;
                     // Needs an object named LoadAdsApp with TestConnect here, and one named Main
                     // Camera with FullScreen below.
@@ -85,6 +84,8 @@ public class NextScreen : MonoBehaviour {
                         menu1.SetActive(true);
                         menu2.SetActive(true);
                     }
+                    else
+                        Application.LoadLevel("home");
                 }
                 else
                     Application.LoadLevel("home");
