@@ -8,7 +8,7 @@ public class nuoc_lau_san : MonoBehaviour {
 	/// <summary>
 	/// Cleared on the first press, so the pouring sequence can run only once.
 	/// </summary>
-	bool ishold = true;
+	bool ready = true;
 	// Use this for initialization
 	void Start () {
 		Invoke ("showHint",1f);
@@ -81,9 +81,9 @@ public class nuoc_lau_san : MonoBehaviour {
 		HOTween.To (transform,1f,par);
 	}
 	void OnMouseDown(){
-		if(ishold){
+		if(ready){
 			HintController.current.hide();
-			ishold = false;
+			ready = false;
 			ani();
 		}
 	}

@@ -3,7 +3,7 @@ using UnityEngine;
 public class vet_nhan : CanEraseable {
 	public GameObject par;
 	public Animator ani;
-	bool hold = true;
+	bool ready = true;
 
 	void loadlv(){
 		Application.LoadLevel ("man33");
@@ -22,8 +22,8 @@ public class vet_nhan : CanEraseable {
 	public override void Finish_Clear() 
 	{
 		// Cleared on the first finish, so repeated clear events act once.
-		if(hold){
-			hold = false;
+		if(ready){
+			ready = false;
 			
 			// While GameM.ao is below 4 it is counted up and man33 reloads; from 4 on, the
 			// animator plays instead.
