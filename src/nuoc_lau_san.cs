@@ -33,7 +33,7 @@ public class nuoc_lau_san : MonoBehaviour {
 		nuoc1.SetActive (false);
 		nuoc2.SetActive (false);
 		TweenParms par = new TweenParms ()
-			.Prop ("localScale", new Vector3 (1, 1, 1))
+			.Prop ("localScale", Vector3.one)
 			.Ease (EaseType.EaseInOutBack)
 			.OnComplete (_openComplete2);
 		HOTween.To (relau.transform, 0.2f, par);

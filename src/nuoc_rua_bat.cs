@@ -23,7 +23,7 @@ public class nuoc_rua_bat : MonoBehaviour {
 		if (ready) {
 			ready=false;
 			nuoc_rua.SetActive(true);
-			Instantiate(par,new Vector3(0,0,0), Quaternion.identity);
+			Instantiate(par,Vector3.zero, Quaternion.identity);
 			// The 1 s delay lets the effect play before scene "421" loads.
 			Invoke("loadMan",1f);
 		}

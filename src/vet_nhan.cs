@@ -29,10 +29,10 @@ public class vet_nhan : CanEraseable {
 			// animator plays instead.
 			if(GameM.ao < 4 ){
 				GameM.ao ++;
-				Instantiate(par,new Vector3(0,0,0), Quaternion.identity);
+				Instantiate(par,Vector3.zero, Quaternion.identity);
 				Invoke("loadlv",1f);
 			} else {
-				Instantiate(par,new Vector3(0,0,0), Quaternion.identity);
+				Instantiate(par,Vector3.zero, Quaternion.identity);
 				Invoke("loadlv1",1f);
 			}
 		}

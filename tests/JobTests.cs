@@ -182,7 +182,7 @@ public class JobTests {
 		Host.Frames(1.5f);
 		Near(new Vector3(0.2f, -9.3f, 0), bottle.transform.position);
 		Assert.False(pour.nuoc1.activeSelf || pour.nuoc2.activeSelf);
-		Near(new Vector3(1, 1, 1), mop.transform.localScale);
+		Near(Vector3.one, mop.transform.localScale);
 		Assert.True(hint.activeSelf);
 		Near(mop.transform.position, hint.transform.position);
 		Tap(bottle);
@@ -348,13 +348,13 @@ public class JobTests {
 		rua.nuoc_rua.SetActive(false);
 		rua.par = Obj("par", 9, 9);
 		Host.Frame();
-		dish.transform.position = new Vector3(0, 0, 0);
+		dish.transform.position = Vector3.zero;
 		Host.Frame();
 		Assert.True(rua.nuoc_rua.activeSelf);
 		GameObject.Find("par(Clone)").name = "effect";
 		dish.transform.position = new Vector3(3, 0, 0);
 		Host.Frame();
-		dish.transform.position = new Vector3(0, 0, 0);
+		dish.transform.position = Vector3.zero;
 		Host.Frame();
 		Assert.Null(GameObject.Find("par(Clone)"));
 		Host.Frames(1);
