@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class tay_phai_41 : MonoBehaviour {
 	bool ishold;
-	Vector3 origin;
 	// Use this for initialization
 	void Start () {
 	
