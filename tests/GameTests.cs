@@ -1,14 +1,14 @@
-// Each job's objects are built as the scene would hold them and driven as a player would, through the
+// Each level's objects are built as the scene would hold them and driven as a player would, through the
 // engine stand-in. The engine is static, so every test sits in this one class and they run one at a time.
 using System;
 using Xunit;
 using UnityEngine;
 
-public class JobTests {
+public class GameTests {
 	GameObject hint;
 	AudioContainer audio;
 
-	public JobTests() { Scene(); }
+	public GameTests() { Scene(); }
 
 	void Scene() {
 		Host.Clear();
